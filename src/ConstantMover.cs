@@ -9,4 +9,9 @@ public class ConstantMover : MonoBehaviour
 		// Moves 1.5 local-x units per frame, regardless of frame time.
 		transform.Translate(10F*0.15F,0F,0F);
 	}
+
+	public virtual void StartMoving()
+	{
+		enabled = true;
+	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 [Serializable]
 [AddComponentMenu("Camera-Control/Smooth Follow")]
-public class SmoothFollow : MonoBehaviour
+public class CameraSmoothFollow : MonoBehaviour
 {
 	public Transform target;
 
