@@ -90,6 +90,7 @@ public class PauseMenuScript : MonoBehaviour
 			btnClicked.audio.Play();
 		}
 		Time.timeScale = 1 ;
+		isPause = false;
 		moveairplane.isgameoveryet = false;
 		moveairplane.gameover = 0;
 		GameObject.Find("loading").GetComponent<Image>().enabled = true;
@@ -105,6 +106,7 @@ public class PauseMenuScript : MonoBehaviour
 		}
 		GameObject.Find("loading").GetComponent<Image>().enabled = true;
 		Time.timeScale = 1 ;
+		isPause = false;
 		moveairplane.isgameoveryet = false;
 		moveairplane.gameover = 0;
 		Application.LoadLevel(Application.loadedLevel);
