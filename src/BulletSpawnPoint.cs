@@ -174,7 +174,6 @@ public class BulletSpawnPoint : MonoBehaviour
 						if(minAngle1 > angle1)
 						{
 							minAngle1 = angle1;
-							currentObject = enemy1;
 							inRange1 = true;
 						}
 					}
