@@ -33,9 +33,11 @@ public class ControlTests : GameTest
 		Assert.Equal(15, steering.transform.eulerAngles.y, 2);
 		Assert.Equal(2, plane.rigidbody.velocity.z, 2);
 		Input.SetKey(KeyCode.D, true);
+		Input.SetKey(KeyCode.Z, true);
 		Input.SetAxis("Horizontal", 0);
 		Frames(1);
 		Assert.Equal(50, yaw.transform.eulerAngles.y, 2);
+		Assert.Equal(60, z.transform.position.x);
 		Assert.Equal(0, steering.transform.eulerAngles.y, 2);
 	}
 
