@@ -3,19 +3,10 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using static Scenes;
 
 static class Program
 {
-	static void Frames(float seconds)
-	{
-		for (int i = 0; i < Math.Round(seconds * 60); i++)
-			Engine.Step();
-	}
-
-	static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	static void Say(string step, string what) { Console.WriteLine(step.PadRight(28) + what); }
 
 	static int Main()

@@ -15,6 +15,17 @@ public static class Scenes
 		Engine.scenes["Level1"] = () => EnemyBase(2500);
 	}
 
+	// The host's play helpers that the start and the tests share.
+	public static void Frames(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds * 60); i++)
+			Engine.Step();
+	}
+
+	public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+	public static bool Shown(string name) { return GameObject.Find(name) != null; }
+
 	public static GameObject Make(string name, params Type[] components) { return new GameObject(name, components); }
 
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
@@ -71,13 +82,9 @@ public static class Scenes
 		for (int i = 1; i <= 6; i++)
 			Make("plane" + i).transform.position = new Vector3(100 * i, 0, 0);
 		Make("maincamera", typeof(Camera));
-		var parts = new GameObject[13];
-		for (int i = 0; i < 6; i++)
-			parts[i] = Make("jet" + (i + 1) + "Info");
-		string[] names = { "Locked", "BuyDialog", "NotCashDialog", "leftbtn", "rightbtn", "nextbtn", "backbtn" };
-		for (int i = 0; i < names.Length; i++)
-			parts[6 + i] = Make(names[i]);
-		newJetSelection jets = Wire<newJetSelection>(Make("Jet Selection", typeof(AdsStandIn)), parts);
+		string[] names = { "jet1Info", "jet2Info", "jet3Info", "jet4Info", "jet5Info", "jet6Info", "Locked", "BuyDialog", "NotCashDialog",
+			"leftbtn", "rightbtn", "nextbtn", "backbtn" };
+		newJetSelection jets = Wire<newJetSelection>(Make("Jet Selection", typeof(AdsStandIn)), Array.ConvertAll(names, name => Make(name)));
 		jets.Price = Make("Price", typeof(Text)).GetComponent<Text>();
 		jets.Cash = Make("Cash", typeof(Text)).GetComponent<Text>();
 	}

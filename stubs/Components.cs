@@ -35,19 +35,18 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
-			foreach (GameObject g in Engine.Live())
-				foreach (Collider c in g.components.OfType<Collider>())
-				{
-					Vector3 oc = ray.origin - c.transform.position;
-					float b = Vector3.Dot(oc, ray.direction), disc = b * b - Vector3.Dot(oc, oc) + c.radius * c.radius;
-					if (disc < 0)
-						continue;
-					float t = -b - (float)Math.Sqrt(disc);
-					if (t < 0)
-						t = -b + (float)Math.Sqrt(disc);
-					if (t >= 0 && t < hitInfo.distance)
-						hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = c };
-				}
+			foreach (Collider c in Engine.Live<Collider>())
+			{
+				Vector3 oc = ray.origin - c.transform.position;
+				float b = Vector3.Dot(oc, ray.direction), disc = b * b - Vector3.Dot(oc, oc) + c.radius * c.radius;
+				if (disc < 0)
+					continue;
+				float t = -b - (float)Math.Sqrt(disc);
+				if (t < 0)
+					t = -b + (float)Math.Sqrt(disc);
+				if (t >= 0 && t < hitInfo.distance)
+					hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = c };
+			}
 			return hitInfo.collider != null;
 		}
 	}

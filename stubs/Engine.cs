@@ -29,7 +29,7 @@ namespace UnityEngine
 		}
 
 		internal static List<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
-		static List<T> Live<T>() { return Live().SelectMany(g => g.components.OfType<T>()).ToList(); }
+		internal static List<T> Live<T>() { return Live().SelectMany(g => g.components.OfType<T>()).ToList(); }
 		static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
 
 		public static void Step(float seconds = 1f / 60)

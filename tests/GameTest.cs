@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The engine's state is static: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,16 +30,6 @@ public abstract class GameTest : System.IDisposable
 		Application.LoadLevel(scene);
 		Engine.Step();
 	}
-
-	protected static void Frames(float seconds)
-	{
-		for (int i = 0; i < System.Math.Round(seconds * 60); i++)
-			Engine.Step();
-	}
-
-	protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
-
-	protected static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 	protected static bool Playing(string name) { return Find<AudioSource>(name).isPlaying; }
 
