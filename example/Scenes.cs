@@ -85,6 +85,8 @@ public static class Scenes
 		string[] names = { "jet1Info", "jet2Info", "jet3Info", "jet4Info", "jet5Info", "jet6Info", "Locked", "BuyDialog", "NotCashDialog",
 			"leftbtn", "rightbtn", "nextbtn", "backbtn" };
 		newJetSelection jets = Wire<newJetSelection>(Make("Jet Selection", typeof(AdsStandIn)), Array.ConvertAll(names, name => Make(name)));
+		for (int i = 2; i <= 6; i++)
+			Hidden(GameObject.Find("jet" + i + "Info"));
 		jets.Price = Make("Price", typeof(Text)).GetComponent<Text>();
 		jets.Cash = Make("Cash", typeof(Text)).GetComponent<Text>();
 	}
@@ -107,26 +109,32 @@ public static class Scenes
 			"PlayerGetHit", "BulletFiringSound");
 		Loading();
 		Make("PauseMenuAds", typeof(AdsStandIn));
+		Make("heathbarbgvalue");
 		GameObject slider = Make("Slider", typeof(Slider)), bullet = Make("Bullet"), missile = Make("Missile"), pause = Make("Pause");
 		GameObject over = Hidden(Make("GameOver")), win = Hidden(Make("GameWin")), explosion = Explosion();
 		foreach (string name in new[] { "MissileFired", "TargetDestroyed", "Score" })
 			Child(win, name, typeof(Text));
 
-		GameObject jet = Make("new jet"), player = Child(jet, "Player", typeof(Collider));
+		GameObject jet = Make("new jet"), player = Child(jet, "Player", typeof(Collider), typeof(Rigidbody));
+		GameObject nose = Child(jet, "muzzlePoint"), leftWing = Child(jet, "shotSpawn"), rightWing = Child(jet, "shotSpawn1");
+		nose.transform.position = new Vector3(0, 0, 6);
+		leftWing.transform.position = new Vector3(-6, 0, 2);
+		rightWing.transform.position = new Vector3(6, 0, 2);
 		player.tag = "Player";
 		PlayerGetHit hit = Wire<PlayerGetHit>(player, explosion);
 		hit.health = 100;
 		moveairplane fly = Wire<moveairplane>(jet, over);
 		fly.Throttle = slider.GetComponent<Slider>();
 		BulletSpawnPoint launcher = jet.AddComponent<BulletSpawnPoint>();
-		launcher.muzzlePoint = jet.transform;
+		launcher.muzzlePoint = nose.transform;
 		launcher.bullet = Projectile("Missile").rigidbody;
 		launcher.bullet.gameObject.AddComponent<ProjectileImpact>().explosionPrefab = explosion.transform;
 		launcher.aTexture = new Texture { name = "target" };
 		launcher.bTexture = new Texture { name = "locked" };
 		shooting guns = Wire<shooting>(Child(jet, "BulletFiring"));
 		guns.shot = Projectile("Bullet");
-		guns.shotSpawn = guns.shotSpawn1 = jet.transform;
+		guns.shotSpawn = leftWing.transform;
+		guns.shotSpawn1 = rightWing.transform;
 		guns.fireRate = 0.2f;
 
 		GameObject cam = Make("maincamera", typeof(Camera), typeof(MotionBlur));
@@ -147,7 +155,7 @@ public static class Scenes
 		Wire<GameOverScript>(manager).PauseBtn = pause;
 		Wire<PauseMenuScript>(manager, Hidden(Make("PauseMenu")), slider, bullet, missile);
 		foreach (GameObject host in new[] { manager, win })
-			Wire<GameWinScript>(host, win, slider, bullet, missile, pause, over);
+			Wire<GameWinScript>(host, win, slider, bullet, missile, pause, over).curLevel = PlayerPrefs.GetInt("LevelClicked");
 		return manager;
 	}
 

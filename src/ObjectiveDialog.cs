@@ -20,6 +20,7 @@ public class ObjectiveDialog : MonoBehaviour
 	public virtual void Start () 
 	{
 		moveairplane.gameover = 0;
+		PlayerPrefs.SetInt("OkBtn",0);
 		
 		objectiveText.text = Levelseletection.ObjectiveMessage;
 		levelnumber.text = "Level " + PlayerPrefs.GetInt("LevelClicked").ToString();

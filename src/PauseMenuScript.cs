@@ -93,6 +93,10 @@ public class PauseMenuScript : MonoBehaviour
 		isPause = false;
 		moveairplane.isgameoveryet = false;
 		moveairplane.gameover = 0;
+		GameOverScript.isGameOver = false;
+		stats.missileFired=0;
+		stats.TargetDestroyed=0;
+		stats.score=0;
 		GameObject.Find("loading").GetComponent<Image>().enabled = true;
 		Application.LoadLevel("Main Menu");
 	}
@@ -109,6 +113,10 @@ public class PauseMenuScript : MonoBehaviour
 		isPause = false;
 		moveairplane.isgameoveryet = false;
 		moveairplane.gameover = 0;
+		GameOverScript.isGameOver = false;
+		stats.missileFired=0;
+		stats.TargetDestroyed=0;
+		stats.score=0;
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	// Update is called once per frame

@@ -197,8 +197,8 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
+		Vector3 localPosition;
+		Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		Transform parentTransform;
 		List<Transform> children = new List<Transform>();
@@ -213,8 +213,21 @@ namespace UnityEngine
 
 		internal List<Transform> Live() { return children.Where(c => !c.destroyed).ToList(); }
 
+		// A child's position and rotation compose with its parent's; setting them sets the local ones.
+		public Vector3 position
+		{
+			get { return (object)parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
+			set { localPosition = (object)parentTransform == null ? value : parentTransform.rotation.Inverse() * (value - parentTransform.position); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return (object)parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
+			set { localRotation = (object)parentTransform == null ? value : parentTransform.rotation.Inverse() * value; }
+		}
+
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value.x, value.y, value.z); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Transform parent

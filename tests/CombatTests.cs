@@ -18,13 +18,8 @@ public class CombatTests : GameTest
 
 	static PlayerGetHit Player()
 	{
-		Scenes.Make("PlayerGetHit", typeof(AudioSource));
-		Scenes.Make("heathbarbgvalue");
-		GameObject player = Scenes.Make("Player", typeof(Collider));
-		player.tag = "Player";
-		PlayerGetHit hit = Scenes.Wire<PlayerGetHit>(player, Scenes.Explosion());
-		hit.health = 100;
-		return hit;
+		Scenes.Level();
+		return Find<PlayerGetHit>("Player");
 	}
 
 	// A shot of this tag that flies into the target and meets it through the engine's overlaps.
@@ -73,7 +68,7 @@ public class CombatTests : GameTest
 		launcher.fireMissile();
 		Frames(1);
 		Assert.True(Playing("MissileFiringSound"));
-		Assert.InRange(launcher.Missile.transform.position.z, 45, 55);
+		Assert.InRange(launcher.Missile.transform.position.z, 51, 61);
 		Assert.True(Drawn("target"));
 		Assert.False(Drawn("locked"));
 		launcher.fireMissile();
@@ -321,6 +316,25 @@ public class CombatTests : GameTest
 	}
 
 	[Fact]
+	public void C7_C11_AnEnemyPlaneTurnsToTheFlyingJetAndHitsIt()
+	{
+		PlayerGetHit player = Player();
+		Find<moveairplane>("new jet").Throttle.value = 150;
+		Frames(2);
+		GameObject missile = Scenes.Projectile("Missile"), plane = Scenes.Make("Enemy"), spawn = Scenes.Child(plane, "rocketSpawnPosition");
+		missile.tag = "EnemyBullet";
+		plane.transform.position = new Vector3(1000, 0, 300);
+		spawn.transform.position = new Vector3(1000, 0, 310);
+		Scenes.Wire<EnemyFlyingPlanes>(plane, player.gameObject, spawn, missile, Scenes.Explosion()).health = 25;
+		Engine.Step();
+		Assert.InRange(plane.transform.eulerAngles.y, 269, 271);
+		Assert.Equal(990, spawn.transform.position.x, 1);
+		Frames(1);
+		Assert.Equal(95, player.health);
+		Assert.Equal(0.285f, GameObject.Find("heathbarbgvalue").transform.localScale.x, 4);
+	}
+
+	[Fact]
 	public void C11_WaterDestroysTheJet()
 	{
 		PlayerGetHit player = Player();
@@ -350,7 +364,6 @@ public class CombatTests : GameTest
 	public void C12_Smoke()
 	{
 		PlayerGetHit player = Player();
-		Scenes.Make("maincamera", typeof(MotionBlur));
 		GameObject smoke = Scenes.Make("Smoke");
 		Scenes.Wire<MotionBlurHandler>(Scenes.Make("Blur"), smoke);
 		player.health = 40;

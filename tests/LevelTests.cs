@@ -79,13 +79,16 @@ public class LevelTests : GameTest
 	public void L2_RetryAndMainMenuFromPause(string button, string scene)
 	{
 		OpenLevel(3, 20);
-		Find<PauseMenuScript>("GameManager").pauseButtonClicked();
-		moveairplane.gameover = 2;
-		moveairplane.isgameoveryet = true;
-		GameObject.Find("GameManager").SendMessage(button);
+		Find<ObjectiveDialog>("ObjectiveDialog").OkBtn();
+		Find<BulletSpawnPoint>("new jet").fireMissile();
+		Find<PlayerGetHit>("Player").health = 0;
+		Frames(0.1f);
+		PauseMenuScript menu = Find<PauseMenuScript>("GameManager");
+		menu.pauseButtonClicked();
+		typeof(PauseMenuScript).GetMethod(button).Invoke(menu, null);
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(moveairplane.isgameoveryet || PauseMenuScript.isPause);
-		Assert.Equal(0, moveairplane.gameover);
+		Assert.False(moveairplane.isgameoveryet || PauseMenuScript.isPause || GameOverScript.isGameOver);
+		Assert.Equal(0, moveairplane.gameover + stats.missileFired);
 		Engine.Step();
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
@@ -169,6 +172,7 @@ public class LevelTests : GameTest
 		Frames(1.1f);
 		Assert.True(Shown("GameWin"));
 		Assert.Equal(2000, PlayerPrefs.GetInt("PlayerCash"));
+		Assert.Contains("LogLevelComplete " + level, Find<AdsStandIn>("PauseMenuAds").asked);
 	}
 
 	[Fact]
@@ -249,6 +253,7 @@ public class LevelTests : GameTest
 	[InlineData(9)]
 	public void L7_ChaseStart(int level)
 	{
+		PlayerPrefs.SetInt("OkBtn", 1);
 		OpenLevel(level, 1);
 		Frames(0.5f);
 		Assert.Equal(0, GameObject.Find("Plane1").transform.position.x);

@@ -143,7 +143,7 @@ public class MenuTests : GameTest
 		newJetSelection jets = OpenJets();
 		jets.right();
 		Assert.True(jets.jet2Info.activeSelf && jets.Locked.activeSelf);
-		Assert.False(jets.jet1Info.activeSelf);
+		Assert.False(jets.jet1Info.activeSelf || jets.jet3Info.activeSelf);
 		jets.right();
 		Assert.True(jets.jet3Info.activeSelf);
 		Assert.False(jets.Locked.activeSelf);
