@@ -20,6 +20,8 @@ isHealthFinished = false;
 public virtual void destroyEnemyBase()
 {
 isHealthFinished = false;
+// The base stops updating, so its health no longer starts another explosion each frame.
+enabled = false;
 StartCoroutine(makeExposion());
 }
 public virtual IEnumerator makeExposion()
@@ -29,8 +31,7 @@ UnityEngine.Object.Instantiate(Explosion, Bomb1.transform.position, Bomb1.transf
 yield return new WaitForSeconds(4.0f);
 if (PlayerPrefs.GetInt("Effects") == 0)
 GameObject.Find("ShipDestroySound").audio.Play();
-// While health stays at or below zero, each Update starts another explosion coroutine until
-// BaseObject goes. The static flag makes sure the target is counted once.
+// The static flag makes sure the target is counted once.
 if (LevelManagerScript.isBaseDestroyed == false)
 stats.TargetDestroyed++;
 LevelManagerScript.isBaseDestroyed = true;

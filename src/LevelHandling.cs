@@ -13,6 +13,7 @@ public class LevelHandling : MonoBehaviour {
 		private GameObject Ships;
 		private GameObject Planes;
 		private GameObject LevelCompleteSound;
+		private bool isLevelCompleted;
 		
 		// Use this for initialization
 		public virtual void Start () {
@@ -75,13 +76,13 @@ public class LevelHandling : MonoBehaviour {
 			
 		// Update is called once per frame
 	   public virtual void  Update (){
-		if(PlayerPrefs.GetInt("Sounds")==0){
+		if(PlayerPrefs.GetInt("Effects")==0){
 		// The engine sound pauses below speed 100 and resumes above it. At exactly 100 it is left
 		// as it is.
 		if(moveairplane.speed<100 && GameObject.Find ("planeSound").audio.isPlaying==true && PauseMenuScript.isPause == false && GameOverScript.isGameOver == false)
 		GameObject.Find ("planeSound").audio.Pause ();
 		}
-		if(PlayerPrefs.GetInt("Sounds") == 0){
+		if(PlayerPrefs.GetInt("Effects") == 0){
 			if(PauseMenuScript.isPause == true){
 				GameObject.Find ("planeSound").audio.Pause ();
 				print ("Pausing");
@@ -154,6 +155,10 @@ public class LevelHandling : MonoBehaviour {
 		}
 	//Level completed while playing any level
 	public virtual void LevelCompleted (){
+		// Update meets the goal each frame until the win panel shows, so this acts once.
+		if(isLevelCompleted)
+			return;
+		isLevelCompleted = true;
 		// The sound plays at once, and GameWinScript shows the win screen after its own delay.
 		if(PlayerPrefs.GetInt("Effects")==0)
 		LevelCompleteSound.audio.Play();

@@ -190,6 +190,7 @@ public class MainMenuScript : MonoBehaviour
 			PlayerPrefs.SetInt("isEffectsFunction",1);
 			PlayerPrefs.SetInt("Effects",1);
 			isEffects = false;
+			CancelInvoke("playJetSound");
 			Image effect = (Image)effectsbtn.GetComponent(typeof(Image));
 			effect.sprite = effectsoff;
 		}
@@ -198,6 +199,7 @@ public class MainMenuScript : MonoBehaviour
 			PlayerPrefs.SetInt("isEffectsFunction",0);
 			PlayerPrefs.SetInt("Effects",0);
 			isEffects = true;
+			InvokeRepeating("playJetSound",2,4);
 			Image effect = (Image)effectsbtn.GetComponent(typeof(Image));
 			effect.sprite = effectson;
 		}

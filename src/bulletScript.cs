@@ -9,6 +9,8 @@ public class bulletScript : MonoBehaviour {
 	}
 	
 	public virtual void Update(){
+		if (Player == null)
+			return;
 		print(Vector3.Distance(transform.position,GameObject.FindGameObjectWithTag("Player").transform.position));
 		if(Vector3.Distance(transform.position,GameObject.FindGameObjectWithTag("Player").transform.position)<=5)
 			PlayerKoLagi();

@@ -190,6 +190,8 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Timer { owner = this, method = method, due = Time.time + time, rate = rate });
 		}
 
+		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(t => t.owner == this && t.method == method); }
+
 		public void StartCoroutine(IEnumerator routine) { Engine.Run(new Engine.Timer { owner = this, steps = routine }); }
 
 		public static void print(object message) { Console.WriteLine(message); }

@@ -181,8 +181,9 @@ public class CombatTests : GameTest
 		Assert.Equal(-49, Bar());
 		Engine.Step();
 		Assert.Equal(50, GameObject.Find("Explosion(Clone)").transform.position.y);
+		Object.Destroy(GameObject.Find("Explosion(Clone)"));
 		Frames(3.9f);
-		Assert.True(Shown("BaseObject"));
+		Assert.True(Shown("BaseObject") && !Exploded());
 		Frames(1);
 		Assert.False(Shown("BaseObject"));
 		Assert.True(LevelManagerScript.isBaseDestroyed);
@@ -338,10 +339,16 @@ public class CombatTests : GameTest
 	public void C11_WaterDestroysTheJet()
 	{
 		PlayerGetHit player = Player();
+		GameObject bullet = Scenes.Make("Rocket");
+		bullet.transform.position = new Vector3(0, 0, 100);
+		Scenes.Wire<bulletScript>(bullet, Scenes.Explosion());
 		Hit(player, "Water");
 		Assert.False(player);
 		Assert.True(Exploded());
 		Assert.Equal(2, moveairplane.gameover);
+		// An enemy bullet still flying finds no player and stays.
+		Engine.Step();
+		Assert.True(bullet);
 	}
 
 	[Fact]

@@ -106,6 +106,10 @@ public class LevelTests : GameTest
 		Find<moveairplane>("new jet").Throttle.value = 50;
 		Engine.Step();
 		Assert.False(Playing("planeSound"));
+		PlayerPrefs.SetInt("Effects", 1);
+		Find<moveairplane>("new jet").Throttle.value = 150;
+		Frames(0.1f);
+		Assert.False(Playing("planeSound"));
 	}
 
 	[Fact]
@@ -122,6 +126,10 @@ public class LevelTests : GameTest
 			Engine.Step();
 			Assert.Equal(playing[i], Playing("planeSound"));
 		}
+		PlayerPrefs.SetInt("Effects", 1);
+		moveairplane.speed = 150;
+		Engine.Step();
+		Assert.False(Playing("planeSound"));
 		Assert.True(Playing("GP"));
 	}
 
@@ -168,6 +176,9 @@ public class LevelTests : GameTest
 		Object.Destroy(group.GetChild(0).gameObject);
 		Engine.Step();
 		Assert.True(Playing("LevelCompleteSound"));
+		Find<AudioSource>("LevelCompleteSound").Pause();
+		Engine.Step();
+		Assert.False(Playing("LevelCompleteSound"));
 		Assert.Equal(kills, Find<Text>("kills").text);
 		Frames(1.1f);
 		Assert.True(Shown("GameWin"));
