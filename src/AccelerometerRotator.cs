@@ -10,7 +10,6 @@ public class AccelerometerRotator : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
 		// Turns by tilt each frame, so turn rate depends on frame rate.
 		transform.Rotate(0f,(-Input.acceleration.y) * rotateSpeed,0f);
 	}

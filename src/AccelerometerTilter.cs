@@ -9,14 +9,13 @@ public class AccelerometerTilter : MonoBehaviour
 		float y = Input.acceleration.y;
 		float x = Input.acceleration.x;
 		// Full sideways tilt, x=1, sets pitch to -60 degrees; y=1 sets roll to 45.
-		float X = x * (-1) * 60;
+		float pitch = x * (-1) * 60;
 		Vector3 eulerAngles = transform.localEulerAngles;
-		float x1;
-		eulerAngles.x = x1 = X;
+		eulerAngles.x = pitch;
 		transform.localEulerAngles = eulerAngles;
-		float z = y * 45;
+		float roll = y * 45;
 		Vector3 eulerAngles1 = transform.localEulerAngles;
-		eulerAngles1.z = z;
+		eulerAngles1.z = roll;
 		transform.localEulerAngles = eulerAngles1;
 	}
 }

@@ -30,7 +30,6 @@ public class CockpitHud : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = guiSkin;
 		// Panel anchored to the bottom-left corner, 100 pixels tall.
 		GUI.Box(new Rect(0f,Screen.height-100,200f,100f),"Plane");
@@ -43,13 +42,13 @@ public class CockpitHud : MonoBehaviour
 		// Toggle state persists in the field across GUI calls; it starts on.
 		item7value = GUI.Toggle(new Rect(80f,Screen.height-40,100f,50f),item7value,item7);
 		// The toggle drives gear visibility every frame: on shows the gear, off shows its cover.
-		if ((item7value) == (flag))
+		if (item7value)
 		{
 			gear.active = true;
 			covergear.active = false;
 			GUI.Label(new Rect(20f,Screen.height-40,100f,50f),"on");
 		}
-		if (!(item7value))
+		if (!item7value)
 		{
 			gear.active = false;
 			covergear.active = true;

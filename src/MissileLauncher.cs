@@ -22,7 +22,7 @@ public class MissileLauncher : MonoBehaviour
 		{
 			// Every left click fires, with no cooldown.
 			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(Missle,Spawn.position,Spawn.rotation);
-			rigidbody.velocity = Spawn.forward * ((float)speed);
+			rigidbody.velocity = Spawn.forward * speed;
 		}
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		// Aims the spawn at the cursor's hit point; a miss keeps the last aim.

@@ -16,12 +16,12 @@ public class SmoothLookAt : MonoBehaviour
 		if (target)
 			if (smooth)
 			{
-				Quaternion _Quaternion = Quaternion.LookRotation(target.position - (base.transform.position));
+				Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
 				// Eases toward facing the target; damping 6 at 60 fps covers 10% per frame.
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation,_Quaternion,((float)((Time.deltaTime))) * damping);
+				transform.rotation = Quaternion.Slerp(transform.rotation,rotation,Time.deltaTime * damping);
 			}
 			else
-				base.transform.LookAt(target);
+				transform.LookAt(target);
 	}
 
 	public virtual void Start()

@@ -13,11 +13,10 @@ public class SteeringController : MonoBehaviour
 	public virtual void Update()
 	{
 		float axis = Input.GetAxis("Horizontal");
-		float num = axis * Turn;
+		float yaw = axis * Turn;
 		Vector3 localEulerAngles = transform.localEulerAngles;
-		float y;
 		// Yaw is set outright from input times Turn, so releasing centers it.
-		localEulerAngles.y = y = num;
+		localEulerAngles.y = yaw;
 		transform.localEulerAngles = localEulerAngles;
 		if (Input.GetKey(KeyCode.RightAlt))
 		{

@@ -57,10 +57,6 @@ namespace UnityEngine
 		public float radius = 0.5f;
 	}
 
-	public class CharacterController : Collider
-	{
-	}
-
 	public class Collision
 	{
 		public Collider collider;
