@@ -8,9 +8,6 @@ private float distance;
 private bool isHealthFinished;
 public int health;
 public GameObject healthImg;
-public BlackSheep()
-{
-}
 public virtual void OnTriggerEnter(Collider other)
 {
 if (other.collider.tag.Equals("Bullet"))

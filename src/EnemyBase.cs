@@ -10,9 +10,6 @@ public GameObject healthImg;
 public GameObject BaseObject;
 public int health;
 private bool isHealthFinished;
-public EnemyBase()
-{
-}
 public virtual void Start()
 {
 isHealthFinished = false;

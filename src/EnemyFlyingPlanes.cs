@@ -16,9 +16,6 @@ private float nextFire;
 private GameObject Bullet;
 [NonSerialized]
 public static bool HitBullet;
-public EnemyFlyingPlanes()
-{
-}
 static EnemyFlyingPlanes()
 {
 HitBullet = false;

@@ -149,7 +149,7 @@ public class GameWinScript : MonoBehaviour {
 		stats.score = stats.TargetDestroyed*10;
 		int Cash = PlayerPrefs.GetInt("PlayerCash");
 		Cash += stats.score;
-		Cash +=2000;;
+		Cash +=2000;
 		int bonus= stats.score+2000;
 		PlayerPrefs.SetInt("PlayerCash", Cash);
 		score.text= RuntimeServices.op_Addition(bonus, string.Empty);

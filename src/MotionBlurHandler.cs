@@ -6,9 +6,6 @@ public class MotionBlurHandler : MonoBehaviour
 private MotionBlur blurVariable;
 private GameObject Player;
 public GameObject Smoke;
-public MotionBlurHandler()
-{
-}
 public virtual void Start()
 {
 Player = GameObject.Find("Player");

@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class PlayGPSounds : MonoBehaviour
 {
-public PlayGPSounds()
-{
-}
 public virtual void Start()
 {
 if (PlayerPrefs.GetInt("Sounds") == 0)

@@ -40,7 +40,7 @@ public class PlayerGetHit : MonoBehaviour
 			
 			Handheld.Vibrate();
 			// update the health progress bar
-			fillAmount = (float)(health)/100.0f ;
+			fillAmount = health/100.0f ;
 			fillAmount*=0.3f;
 			GameObject.Find("heathbarbgvalue").transform.localScale = new Vector3(fillAmount,0.35f,0.4f);
 			

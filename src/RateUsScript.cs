@@ -11,9 +11,6 @@ public GameObject rateus;
 public GameObject moreapps;
 public GameObject FacebookButton;
 public GameObject setting;
-public RateUsScript()
-{
-}
 public virtual void Start()
 {
 }

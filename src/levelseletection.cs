@@ -27,7 +27,7 @@ public class Levelseletection : MonoBehaviour
 
         for (int i = 0; i < tlevelsunlocked - 1; i++)
         {
-            LockedLevels.transform.GetChild(i).transform.gameObject.SetActive(false);
+            LockedLevels.transform.GetChild(i).gameObject.SetActive(false);
         }
     }
 
@@ -51,7 +51,6 @@ public class Levelseletection : MonoBehaviour
         if (PlayerPrefs.GetInt("Effects") == 0)
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 2);
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         ObjectiveMessage = "Destroy the communication system \n of both enemy bases";
         if (tlevelsunlocked >= 2)
         {
@@ -70,7 +69,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 3);
         ObjectiveMessage = "Enemy Ship have attacked. Destroy all 10 of them";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 3)
         {
             Application.LoadLevel("Level3");
@@ -89,7 +87,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 4);
         ObjectiveMessage = "Eliminate 5 enemy jet and rescue your airbase";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 4)
         {
             Application.LoadLevel("Level4");
@@ -108,7 +105,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 5);
         ObjectiveMessage = "Survive the attack from 10 enemy jets and destroy them all";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 5)
         {
             Application.LoadLevel("Level5");
@@ -127,7 +123,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 6);
         ObjectiveMessage = "One of the traitor from troops is escaping with secret. Chase them and take him down";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 6)
         {
             Application.LoadLevel("Level6");
@@ -146,7 +141,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 7);
         ObjectiveMessage = "Find and Eliminate 5 enemy jets";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 7)
         {
             Application.LoadLevel("Level7");
@@ -165,7 +159,6 @@ public class Levelseletection : MonoBehaviour
             btnClick.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("LevelClicked", 8);
         ObjectiveMessage = "Destroy Enemy Bases using \nMissiles only";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 8)
         {
             Application.LoadLevel("Level8");
@@ -186,7 +179,6 @@ public class Levelseletection : MonoBehaviour
 
         PlayerPrefs.SetInt("LevelClicked", 9);
         ObjectiveMessage = "Chase and Destroy \n F35 Commando jet";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked >= 9)
         {
             Application.LoadLevel("Level9");
@@ -205,7 +197,6 @@ public class Levelseletection : MonoBehaviour
 
         PlayerPrefs.SetInt("LevelClicked", 10);
         ObjectiveMessage = "Stay Alive and Destroy \n All Enemies";
-        int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         if (tlevelsunlocked == 10)
         {
             Application.LoadLevel("Level10");
